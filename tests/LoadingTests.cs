@@ -10,13 +10,11 @@ public class LoadingTests
     public void LoadingOpensMenuAfterFiveSeconds()
     {
         Host.Reset();
-        Host.Register("Loading", () => new GameObject("Loading").AddComponent<Loading>());
-        Host.Register("Menu", () => { });
+        Scenes.Register();
         Host.Load("Loading");
-        for (int frame = 0; frame < 250; frame++)
-            Host.Frame(0.02);
+        Scenes.Command("wait 4.98");
         Assert.Equal("Loading", Host.Scene);
-        Host.Frame(0.02);
+        Scenes.Command("wait 0.02");
         Assert.Equal("Menu", Host.Scene);
     }
 }

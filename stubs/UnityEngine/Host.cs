@@ -1,7 +1,7 @@
 // Part of the Unity stand-in, and not Unity's API: it plays the engine's part for a program that
 // runs the game's scripts. Scenes are registered by name in build order; a load ends every object
-// not kept by DontDestroyOnLoad, runs the scene's builder, then wakes the scripts of active objects.
-// Each frame calls Start before a script's first Update, then Update, then resumes coroutines.
+// not kept by DontDestroyOnLoad, runs the scene's builder, then wakes and starts the scripts of
+// active objects. Each frame calls Start on scripts woken since, then Update, then resumes coroutines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -76,22 +76,21 @@ namespace UnityEngine
             building = false;
             foreach (GameObject gameObject in objects.Where(o => o.activeSelf).ToList())
                 Wake(gameObject);
+            StartScripts();
         }
 
-        /// <summary>Runs one frame of the given length, in unscaled seconds.</summary>
-        public static void Frame(double seconds)
+        /// <summary>
+        /// Runs one frame of the given length, in unscaled seconds. Input, such as a button pressed
+        /// or the truck running into something, comes after the frame's Start calls, before Update.
+        /// </summary>
+        public static void Frame(double seconds, Action input = null)
         {
             frame++;
             Time.deltaTime = (float)(seconds * Time.timeScale);
             time += seconds * Time.timeScale;
-            foreach (MonoBehaviour script in Scripts())
-            {
-                if (!script.started && Running(script))
-                {
-                    script.started = true;
-                    Call(script, "Start");
-                }
-            }
+            StartScripts();
+            if (input != null)
+                input();
             foreach (MonoBehaviour script in Scripts())
             {
                 if (Running(script))
@@ -104,6 +103,18 @@ namespace UnityEngine
             }
             if (pending != null)
                 Load(pending);
+        }
+
+        static void StartScripts()
+        {
+            foreach (MonoBehaviour script in Scripts())
+            {
+                if (!script.started && Running(script))
+                {
+                    script.started = true;
+                    Call(script, "Start");
+                }
+            }
         }
 
         static List<MonoBehaviour> Scripts()

@@ -68,6 +68,11 @@ namespace UnityEngine
             return components.OfType<T>().FirstOrDefault();
         }
 
+        public T[] GetComponents<T>() where T : Component
+        {
+            return components.OfType<T>().ToArray();
+        }
+
         /// <summary>Calls the method, private ones too, on each script of this object that has it.</summary>
         public void SendMessage(string methodName, object value)
         {
