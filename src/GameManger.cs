@@ -406,6 +406,7 @@ public class GameManger : MonoBehaviour
             blackImgWait.SetActive(true);
             map.SetActive(false);
             Accident.trafficAccident = false;
+            TimeOver = false;
             StartCoroutine("failWait");
 
             if (add)
@@ -633,11 +634,11 @@ public class GameManger : MonoBehaviour
         while (time > 0)
         {
             time--;
-            if (time % 60 == 0)
+            if (time % 60 == 59)
             {
                 minute--;
             }
-            if (time > 60)
+            if (time >= 60)
             {
                 if (time - (time / 60) * 60 > 9)
                 {
