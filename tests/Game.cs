@@ -1,7 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using Xunit;
+
+// The engine's state is static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
 /// Opens the game as examples/Play does, Loading first so that the ad manager is there, and types
@@ -36,5 +41,15 @@ public abstract class Game
     protected static string Text(string name)
     {
         return GameObject.Find(name).GetComponent<Text>().text;
+    }
+
+    protected static string Colour(string name)
+    {
+        return GameObject.Find(name).GetComponent<Renderer>().materials[0].mainTexture.name;
+    }
+
+    protected int Printed(string line)
+    {
+        return printed.ToString().Split(Environment.NewLine).Count(l => l == line);
     }
 }
