@@ -86,8 +86,9 @@ namespace UnityEngine
         public static void Frame(double seconds, Action input = null)
         {
             frame++;
-            Time.deltaTime = (float)(seconds * Time.timeScale);
-            time += seconds * Time.timeScale;
+            double scaled = seconds * Time.timeScale;
+            Time.deltaTime = (float)scaled;
+            time += scaled;
             StartScripts();
             if (input != null)
                 input();
