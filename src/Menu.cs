@@ -38,7 +38,7 @@ public class Menu : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        if (Input.GetKey(KeyCode.Escape)) {
+        if (Input.GetKeyDown(KeyCode.Escape)) {
             ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
             exitPanel.SetActive(true);
             buttons.SetActive(false);

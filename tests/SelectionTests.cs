@@ -21,7 +21,8 @@ public class SelectionTests : Game
     [Fact]
     public void LevelButtonOpensGamePlayFiveSecondsLater()
     {
-        Open("LevelSelection", "escape");
+        Open("LevelSelection");
+        HoldEscape("0.1");
         Assert.Equal("TruckSelection", Host.Scene);
         Host.Load("LevelSelection");
         Type("lv3");

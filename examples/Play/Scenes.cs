@@ -105,6 +105,7 @@ public static class Scenes
         if (words[0] == "escape")
         {
             Host.Held.Add(KeyCode.Escape);
+            Host.Down.Add(KeyCode.Escape);
             Host.Frame(FrameLength);
             Host.Held.Remove(KeyCode.Escape);
         }

@@ -31,6 +31,8 @@ namespace UnityEngine
 
         /// <summary>The keys that Input.GetKey finds held.</summary>
         public static readonly HashSet<KeyCode> Held = new HashSet<KeyCode>();
+        /// <summary>The keys that Input.GetKeyDown finds pressed; cleared at the end of each frame.</summary>
+        public static readonly HashSet<KeyCode> Down = new HashSet<KeyCode>();
         public static int Level { get; private set; }
         public static bool HasQuit { get; internal set; }
 
@@ -59,6 +61,7 @@ namespace UnityEngine
                 Destroy(gameObject);
             PlayerPrefs.values.Clear();
             Held.Clear();
+            Down.Clear();
             Time.timeScale = 1;
             HasQuit = false;
             pending = null;
@@ -102,6 +105,7 @@ namespace UnityEngine
                 if (routine.frame < frame && time >= routine.resumeAt - 1e-9 && routines.Remove(routine))
                     Step(routine);
             }
+            Down.Clear();
             if (pending != null)
                 Load(pending);
         }

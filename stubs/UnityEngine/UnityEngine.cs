@@ -193,6 +193,7 @@ namespace UnityEngine
     {
         public void PlayOneShot(AudioClip clip)
         {
+            Console.WriteLine("sound " + clip.name);
         }
     }
 
@@ -244,6 +245,11 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key)
         {
             return Host.Held.Contains(key);
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            return Host.Down.Contains(key);
         }
     }
 
