@@ -33,15 +33,6 @@ public abstract class Game
             Scenes.Command(command);
     }
 
-    /// <summary>Holds Escape down for the given seconds, as a player's press of the back key.</summary>
-    protected static void HoldEscape(string seconds)
-    {
-        Host.Held.Add(KeyCode.Escape);
-        Host.Down.Add(KeyCode.Escape);
-        Type("wait " + seconds);
-        Host.Held.Remove(KeyCode.Escape);
-    }
-
     protected static bool Shown(string name)
     {
         return GameObject.Find(name) != null;

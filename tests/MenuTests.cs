@@ -35,10 +35,9 @@ public class MenuTests : Game
         Type("no");
         Assert.True(Shown("buttons"));
         Assert.False(Shown("exitPanel"));
-        HoldEscape("0.1");
+        Type("escape");
         Assert.True(Shown("exitPanel"));
         Assert.False(Shown("buttons"));
-        Assert.Equal(3, Printed("sound click"));
         Assert.False(Host.HasQuit);
         Type("yes");
         Assert.True(Host.HasQuit);

@@ -21,8 +21,7 @@ public class SelectionTests : Game
     [Fact]
     public void LevelButtonOpensGamePlayFiveSecondsLater()
     {
-        Open("LevelSelection");
-        HoldEscape("0.1");
+        Open("LevelSelection", "escape");
         Assert.Equal("TruckSelection", Host.Scene);
         Host.Load("LevelSelection");
         Type("lv3");

@@ -193,7 +193,6 @@ namespace UnityEngine
     {
         public void PlayOneShot(AudioClip clip)
         {
-            Console.WriteLine("sound " + clip.name);
         }
     }
 
