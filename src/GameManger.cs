@@ -630,7 +630,7 @@ public class GameManger : MonoBehaviour
     }
     public IEnumerator LevelTimeDisplay(int time)
     {
-        int minute = (int)time / 60;
+        int minute = time / 60;
         while (time > 0)
         {
             time--;
