@@ -139,9 +139,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 1)
         {
             player2.transform.position = new Vector3(425.96f, 1.36f, 780.46f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = -181.17f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = -181.17f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv1.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 90;
@@ -150,9 +150,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 2)
         {
             player2.transform.position = new Vector3(712.91f, 1.34f, 428.03f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = -90f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = -90f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv2.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 130;
@@ -161,9 +161,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 3)
         {
             player2.transform.position = new Vector3(751.58f, 1.47f, 389.2f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 0f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 0f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv3.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 190;
@@ -172,9 +172,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 4)
         {
             player2.transform.position = new Vector3(389.3f, 1.61f, -3.08f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 90f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 90f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv4.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 140;
@@ -183,9 +183,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 5)
         {
             player2.transform.position = new Vector3(409.75f, 1.56f, 16.14f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 180f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 180f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv5.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 160;
@@ -194,9 +194,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 6)
         {
             player2.transform.position = new Vector3(71.08f, 1.54f, -480.61f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 272f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 272f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv6.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 190;
@@ -205,9 +205,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 7)
         {
             player2.transform.position = new Vector3(25.36f, 1.54f, 401.6f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 0f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 0f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv7.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 190;
@@ -216,9 +216,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 8)
         {
             player2.transform.position = new Vector3(425.96f, 1.36f, 780.46f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = -181.17f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = -181.17f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv8.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 90;
@@ -227,9 +227,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 9)
         {
             player2.transform.position = new Vector3(712.91f, 1.34f, 428.03f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = -90f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = -90f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv9.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 130;
@@ -238,9 +238,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 10)
         {
             player2.transform.position = new Vector3(751.58f, 1.47f, 389.2f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 0f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 0f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv10.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 190;
@@ -249,9 +249,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 11)
         {
             player2.transform.position = new Vector3(389.3f, 1.61f, -3.08f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 90f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 90f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv11.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 140;
@@ -260,9 +260,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 12)
         {
             player2.transform.position = new Vector3(409.75f, 1.56f, 16.14f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 180f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 180f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv12.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 160;
@@ -271,9 +271,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 13)
         {
             player2.transform.position = new Vector3(71.08f, 1.54f, -480.61f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 272f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 272f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv13.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 190;
@@ -282,9 +282,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 14)
         {
             player2.transform.position = new Vector3(25.36f, 1.54f, 401.6f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 0f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 0f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv14.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 190;
@@ -293,9 +293,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 15)
         {
             player2.transform.position = new Vector3(425.96f, 1.36f, 780.46f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = -181.17f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = -181.17f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv15.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 90;
@@ -304,9 +304,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 16)
         {
             player2.transform.position = new Vector3(712.91f, 1.34f, 428.03f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = -90f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = -90f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv16.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 130;
@@ -315,9 +315,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 17)
         {
             player2.transform.position = new Vector3(751.58f, 1.47f, 389.2f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 0f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 0f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv17.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 190;
@@ -326,9 +326,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 18)
         {
             player2.transform.position = new Vector3(389.3f, 1.61f, -3.08f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 90f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 90f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv18.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 140;
@@ -337,9 +337,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 19)
         {
             player2.transform.position = new Vector3(409.75f, 1.56f, 16.14f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 180f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 180f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv19.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 160;
@@ -348,9 +348,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 20)
         {
             player2.transform.position = new Vector3(71.08f, 1.54f, -480.61f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 272f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 272f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv20.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 190;
@@ -359,9 +359,9 @@ public class GameManger : MonoBehaviour
         if (LevelSelection.LevelNo == 21)
         {
             player2.transform.position = new Vector3(25.36f, 1.54f, 401.6f);
-            Vector3 TarGetPic = transform.rotation.eulerAngles;
-            TarGetPic.y = 0f;
-            player2.transform.rotation = Quaternion.Euler(TarGetPic);
+            Vector3 angles = transform.rotation.eulerAngles;
+            angles.y = 0f;
+            player2.transform.rotation = Quaternion.Euler(angles);
             lv21.SetActive(true);
             MissionText.text = allmessage[0];
             targerTime = 190;
